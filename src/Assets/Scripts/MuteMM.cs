@@ -26,6 +26,8 @@ public class MuteMM : MonoBehaviour {
 	
 	void Start () {
 		if (!created) {
+			muted = PlayerPrefs.GetInt("muted");
+			mutedMusic = PlayerPrefs.GetInt("mutedMusic");
 			muteBtns2 = Instantiate(muteBtns, new Vector3(2.7f, 6, .4f), muteBtns.transform.rotation) as GameObject;
 			muteBtns2.name = "muteBtns";
 			DontDestroyOnLoad(muteBtns2);
