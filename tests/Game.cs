@@ -22,6 +22,16 @@ static class Game {
 		return Capture(Program.Main);
 	}
 
+	// A new game from the main menu as "Nerd" or "Beauty".
+	public static string NewGame (string character) {
+		return Start() + Run("click playBtn", "wait 1", "click " + character, "wait 0.1");
+	}
+
+	// A new game with the guide skipped: day 1 has begun, and no customer reaches a stall for 2 seconds.
+	public static string FirstDay (string character = "Nerd") {
+		return NewGame(character) + Run("click Skip_button", "wait 0.1");
+	}
+
 	public static string Run (params string[] commands) {
 		return Capture(() => { foreach (string command in commands) Program.Command(command); });
 	}
