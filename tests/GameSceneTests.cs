@@ -7,10 +7,6 @@ public class GameSceneTests {
 		return Camera.main.transform.position.x;
 	}
 
-	static float ScaleX (string path) {
-		return GameObject.Find(path).transform.localScale.x;
-	}
-
 	[Fact]
 	public void NewGameOpensTheGameSceneAsTheChosenCharacterOnlyAfterPlay () {
 		Game.Start();
@@ -44,7 +40,7 @@ public class GameSceneTests {
 		Game.Run("click", "click Price", "wait 0.3", "click x_offPrice");
 		Assert.Equal(7, Guide.guideCounter);
 		Game.Run("click Upgrade", "wait 0.3", "click x_off2", "click Ads", "wait 0.3", "click x_off3");
-		Assert.Equal("Good luck Brains!", Game.Get<TextMesh>("guideText").text);
+		Assert.Equal("Good luck Brains!", Game.Text("guideText"));
 		Assert.Null(GameObject.Find("Skip_button"));
 
 		Game.Run("wait 0.3", "click openForBusiness", "wait 0.1");
@@ -81,10 +77,10 @@ public class GameSceneTests {
 		Game.Run("click ing3u");
 		for (int i = 0; i < 9; i++) Game.Run("click buy4Btn");
 		Assert.Equal(new[] { 10, 0, 6, 5 }, Stand.ing[1..]);
-		Assert.Equal("10", Game.Get<TextMesh>("ingText1").text);
+		Assert.Equal("10", Game.Text("ingText1"));
 		Assert.Equal(99, Stand.ingCount[4]);
-		Assert.Equal("99", Game.Get<TextMesh>("hud4").text);
-		Assert.Equal("99", Game.Get<TextMesh>("ingStock4").text);
+		Assert.Equal("99", Game.Text("hud4"));
+		Assert.Equal("99", Game.Text("ingStock4"));
 		Assert.Equal(15 - 8.9f, Stand.money, 3);
 	}
 
@@ -92,7 +88,7 @@ public class GameSceneTests {
 	public void PriceArrowsChangeTheShownPriceWhichConfirmMakesThePizzaPrice () {
 		Game.FirstDay();
 		Game.Run("click Price", "wait 0.3", "click priceUp", "click priceUp", "wait 0.1");
-		Assert.Equal("$3.2", Game.Get<TextMesh>("priceText").text);
+		Assert.Equal("$3.2", Game.Text("priceText"));
 		Game.Run("click x_offPrice");
 		Assert.Equal(3, Stand.pizzaPrice);
 
@@ -109,42 +105,42 @@ public class GameSceneTests {
 	public void UpgradesAreBoughtThroughTheirDialogOrRefusedForTooLittleMoney () {
 		Game.FirstDay();
 		Game.Run("click Upgrade", "wait 0.3", "click 1u", "wait 0.3");
-		Assert.Equal("Are you sure you want\nto buy a chef's hat?", Game.Get<TextMesh>("Dialogue_menu_text").text);
+		Assert.Equal("Are you sure you want\nto buy a chef's hat?", Game.Text("Dialogue_menu_text"));
 		Game.Run("click Dialogue_menu/x_upg_x", "wait 0.3");
-		Assert.Equal(0, ScaleX("Dialogue_menu"));
+		Assert.Equal(0, Game.ScaleX("Dialogue_menu"));
 		Assert.Equal(15, Stand.money);
 
 		Assert.Contains("sound: youBuy", Game.Run("click 1u", "wait 0.3", "click Dialogue_menu/x_upg_y", "wait 0.3"));
 		Assert.Equal(10, Stand.money);
-		Assert.Equal("bought", Game.Get<TextMesh>("1uText").text);
+		Assert.Equal("bought", Game.Text("1uText"));
 		Assert.True(Game.Get<Renderer>("Stand/Hat").enabled);
 		Assert.Equal(2, Stand.chanceBonus);
 
 		Assert.Contains("sound: error", Game.Run("click 3u", "wait 0.3"));
-		Assert.Equal(0, ScaleX("Dialogue_menu"));
+		Assert.Equal(0, Game.ScaleX("Dialogue_menu"));
 	}
 
 	[Fact]
 	public void AdsAreBoughtThroughTheirDialogAndBringCustomers () {
 		Game.FirstDay();
 		Game.Run("click Ads", "wait 0.3", "click ad1", "wait 0.3");
-		Assert.Equal("Would you like to buy\na newspaper ad for\n5 days?", Game.Get<TextMesh>("Dialogue_menu2_text").text);
+		Assert.Equal("Would you like to buy\na newspaper ad for\n5 days?", Game.Text("Dialogue_menu2_text"));
 		Game.Run("click Dialogue_menu2/x_upg_y", "wait 0.3");
 		Assert.Equal(10, Stand.money);
-		Assert.Equal("bought", Game.Get<TextMesh>("1aText").text);
+		Assert.Equal("bought", Game.Text("1aText"));
 		Assert.Equal(10, PeopleGenerator.numOfCustomers);
 
 		Assert.Contains("sound: error", Game.Run("click ad3", "wait 0.3"));
-		Assert.Equal(0, ScaleX("Dialogue_menu2"));
+		Assert.Equal(0, Game.ScaleX("Dialogue_menu2"));
 	}
 
 	[Fact]
 	public void HelpOpensAndCloses () {
 		Game.FirstDay();
 		Game.Run("click Help", "wait 0.3");
-		Assert.Equal(1.25f, ScaleX("Help_menu"));
+		Assert.Equal(1.25f, Game.ScaleX("Help_menu"));
 		Game.Run("click x_off_help", "wait 0.3");
-		Assert.Equal(0, ScaleX("Help_menu"));
+		Assert.Equal(0, Game.ScaleX("Help_menu"));
 	}
 
 	[Fact]
@@ -154,7 +150,7 @@ public class GameSceneTests {
 		Assert.Equal(0, Time.timeScale);
 		Game.Run("click QuitMenu/quit_x", "wait 0.3");
 		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(0, ScaleX("QuitMenu"));
+		Assert.Equal(0, Game.ScaleX("QuitMenu"));
 		Assert.Contains("scene 0", Game.Run("click mainMenu", "wait 0.3", "click quit_y"));
 	}
 

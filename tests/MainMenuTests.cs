@@ -14,7 +14,6 @@ public class MainMenuTests {
 	[Fact]
 	public void MuteChoicesSwapSpritesPauseTheMusicAndLastIntoTheNextRun () {
 		File.Delete("PlayerPrefs.json");
-		PlayerPrefs.DeleteAll();
 		string first = Game.Launch("click muteSoundEffects\nclick muteMusic\nclick credits\n");
 		Assert.Contains("music: Sounds2 pause", first);
 		Assert.DoesNotContain("sound: click", first);

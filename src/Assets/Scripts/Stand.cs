@@ -103,16 +103,16 @@ public class Stand : MonoBehaviour {
 			
 			print(perfIng1+" "+perfIng2+" "+perfIng3+" "+perfIng4);
 			
-			GUIElements.perfIngs[1] = perfIng1+" pepperoni!";
-			GUIElements.perfIngs[2] = perfIng2+" tomatoes!";
-			GUIElements.perfIngs[3] = perfIng3+" dough!";
-			GUIElements.perfIngs[4] = perfIng4+" cheese!";
-			
 			PlayerPrefs.SetInt("perfIng1", perfIng1);
 			PlayerPrefs.SetInt("perfIng2", perfIng2);
 			PlayerPrefs.SetInt("perfIng3", perfIng3);
 			PlayerPrefs.SetInt("perfIng4", perfIng4);
 		}
+		
+		GUIElements.perfIngs[1] = perfIng1+" pepperoni!";
+		GUIElements.perfIngs[2] = perfIng2+" tomatoes!";
+		GUIElements.perfIngs[3] = perfIng3+" dough!";
+		GUIElements.perfIngs[4] = perfIng4+" cheese!";
 		
 		ing = new int[5];
 		
