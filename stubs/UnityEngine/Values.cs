@@ -33,8 +33,6 @@ namespace UnityEngine {
 			float f = maxDistanceDelta / distance;
 			return new Vector3(current.x + d.x * f, current.y + d.y * f, current.z + d.z * f);
 		}
-
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion { }
@@ -51,7 +49,7 @@ namespace UnityEngine {
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
 		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static int Clamp (int value, int min, int max) { return value < min ? min : value > max ? max : value; }
-		public static float Round (float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
+		public static float Round (float f) { return (float)Math.Round(f); }
 		public static float Abs (float f) { return Math.Abs(f); }
 		public static int Abs (int value) { return Math.Abs(value); }
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
@@ -69,7 +67,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { A, D, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch {
 		public TouchPhase phase;
