@@ -251,7 +251,7 @@ public static class Scenes {
 		quit.AddComponent<QuitMenu>();
 		Button("quit_x", quit).AddComponent<QuitMenuBtns>().fadeQuad = fadeQuad;
 		Button("quit_y", quit).AddComponent<QuitMenuBtns>().fadeQuad = fadeQuad;
-		foreach (string name in new[] { "muteSoundEffects", "muteMusic", "mainMenu" }) {
+		foreach (string name in new[] { "muteMusic", "muteSoundEffects", "mainMenu" }) {
 			MuteButtons mute = Button(name).AddComponent<MuteButtons>();
 			mute.mutedSE = Art("mutedSE"); mute.mutedSE2 = Art("mutedSE2"); mute.mutedM = Art("mutedM"); mute.mutedM2 = Art("mutedM2");
 			mute.fadeQuad = fadeQuad; mute.mainClip = Clip("mainClip");

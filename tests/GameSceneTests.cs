@@ -167,5 +167,9 @@ public class GameSceneTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("mutedMusic"));
 		Assert.Contains("music: Stand play", Game.Run("click muteMusic"));
 		Assert.Equal(0, PlayerPrefs.GetInt("mutedMusic"));
+
+		// music muted on the menu stays muted in the game scene
+		Game.Start();
+		Assert.DoesNotContain("music: Stand play", Game.Run("click muteMusic", "click playBtn", "wait 1", "click Nerd", "wait 0.1"));
 	}
 }
