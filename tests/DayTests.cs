@@ -116,7 +116,7 @@ public class DayTests {
 
 	[Fact]
 	public void TheThiefForFiveDollarsPeltsTheRivalWithTomatoes () {
-		Game.Continue(() => PlayerPrefs.SetInt("thiefTime1", 2));
+		Game.Continue(() => { PlayerPrefs.SetInt("thiefTime1", 2); PlayerPrefs.SetInt("chefTime1", 0); });
 		Game.PlayUntil(() => Time.timeScale == 0);
 		float money = Stand.money;
 		Game.Run("click ThiefEvent/yBtn2");
