@@ -67,6 +67,7 @@ public class DayTests {
 		string days = Game.PlayUntil(() => Game.Text("1aText") == "$5");
 		Assert.Equal(6, GUIElements.dayNumber);
 		Assert.Equal(9, PeopleGenerator.numOfCustomers);
+		Assert.Equal(9, PlayerPrefs.GetInt("numOfCustomers"));
 		Assert.False(Game.Get<Renderer>("1ab").enabled);
 		Assert.Single(days.Split('\n'), line => line == "portal: ad break");
 	}
@@ -136,6 +137,8 @@ public class DayTests {
 		Game.Launch("click playBtn\nwait 1\nclick Nerd\nwait 0.1\nclick Skip_button\nclick Ingredients\nwait 0.3\nclick ing1u\nclick buy2Btn\nclick x_off\n"
 			+ "click Price\nwait 0.3\nclick priceUp\nclick y_offPrice\nclick Upgrade\nwait 0.3\nclick 1u\nwait 0.3\nclick Dialogue_menu/x_upg_y\nclick x_off2\n"
 			+ "click Ads\nwait 0.3\nclick ad1\nwait 0.3\nclick Dialogue_menu2/x_upg_y\nclick x_off3\nwait 61\n");
+		PlayerPrefs.SetString("Upg2", "yes");
+		PlayerPrefs.Save("PlayerPrefs.json");
 		float money = Stand.money, price = Stand.pizzaPrice;
 		int[] ing = (int[])Stand.ing.Clone(), stock = (int[])Stand.ingCount.Clone();
 
@@ -148,6 +151,7 @@ public class DayTests {
 		Assert.Equal(ing, Stand.ing);
 		Assert.Equal(stock, Stand.ingCount);
 		Assert.Equal("bought", Game.Text("1uText"));
+		Assert.Equal("bought", Game.Text("2uText"));
 		Assert.True(Game.Get<Renderer>("Stand/Hat").enabled);
 		Assert.Equal("5d left", Game.Text("1aText"));
 		File.Delete("PlayerPrefs.json");

@@ -32,6 +32,8 @@ public class GameSceneTests {
 		Game.Run("key RightArrow", "wait 1.5");
 		Assert.Equal(2, Guide.guideCounter);
 		Assert.Equal(15, CameraX());
+		Game.Run("swipe left", "wait 1.5");
+		Assert.Equal(15, CameraX());
 		Game.Run("click", "key LeftArrow", "wait 1.5");
 		Assert.Equal(4, Guide.guideCounter);
 		Assert.Equal(0, CameraX());
@@ -67,6 +69,8 @@ public class GameSceneTests {
 		Assert.Equal(15, CameraX());
 		Game.Run("swipe left", "wait 1.5");
 		Assert.Equal(0, CameraX());
+		Game.Run("swipe right", "wait 0.1", "swipe left", "wait 1.5");
+		Assert.Equal(15, CameraX());
 	}
 
 	[Fact]

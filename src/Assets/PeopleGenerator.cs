@@ -20,7 +20,6 @@ public class PeopleGenerator : MonoBehaviour {
 
     void Start ()
     {
-        NewDay();
         counter = 0;
         timerForSpawn = 0;
 
@@ -32,6 +31,7 @@ public class PeopleGenerator : MonoBehaviour {
         {
             numOfCustomers = 9;
         }
+        NewDay();
 	}
 	
 	void Update ()

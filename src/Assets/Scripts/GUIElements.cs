@@ -210,7 +210,6 @@ public class GUIElements : MonoBehaviour {
 			PlayerPrefs.SetFloat ("Stand2-reputation", Stand2.reputation);
 			PlayerPrefs.SetInt ("Stand2-sales", Stand2.sales);
 			PlayerPrefs.SetFloat ("Stand2-pizzaPrice", Stand2.pizzaPrice);
-			PlayerPrefs.SetInt("numOfCustomers", PeopleGenerator.numOfCustomers);
 			PlayerPrefs.SetInt("upgCounter", Stand2.upgCounter);
 			PlayerPrefs.SetInt("upgCounter2", Stand2.upgCounter2);
 			PlayerPrefs.SetInt("perfIngsCounter", perfIngsCounter);
@@ -304,6 +303,7 @@ public class GUIElements : MonoBehaviour {
 					Ads.ad[i+1] = false;
 				}
 			}
+			PlayerPrefs.SetInt("numOfCustomers", PeopleGenerator.numOfCustomers);
 			for (int i=0; i<8; i++) {
 				Stand2.adsCount[i]--;
 				PlayerPrefs.SetInt("adsCount2"+i, Stand2.adsCount[i]);

@@ -123,7 +123,7 @@ public class Stand2 : MonoBehaviour {
 			pizzaPrice += 0.5f;
 		}
 		
-		if(money > upg[upgCounter]*(1.5f - (upgCounter-1)*0.05f) && !boughtEverything)
+		if(money > upg2[upgCounter]*(1.5f - (upgCounter-1)*0.05f) && !boughtEverything)
 		{
 			BuyItem(upgCounter, 0);
 			upgCounter++;
@@ -134,7 +134,7 @@ public class Stand2 : MonoBehaviour {
 			}
 		}
 		
-		if(money > upg2[upgCounter2]*(1.5f - (upgCounter-1)*0.05f) && !boughtEverything2)
+		if(money > upg[upgCounter2]*(1.5f - (upgCounter2-1)*0.05f) && !boughtEverything2)
 		{
 			BuyItem2(upgCounter2);
 			upgCounter2++;

@@ -54,11 +54,11 @@ public class Swipe : MonoBehaviour {
                         }
                         
                         if(swipeType.x != 0.0f) {
-                            if(swipeType.x > 0.0f) {
+                            if(swipeType.x > 0.0f && !moving && Camera.main.transform.position.x == 0.0f && (Guide.guideDone || Guide.guideCounter == 1)) {
                                 // MOVED TO RIGHT
 								moving = true;
 								movingRight = true;
-                            } else {
+                            } else if(swipeType.x < 0.0f && !moving && Camera.main.transform.position.x == 15.0f && (Guide.guideDone || Guide.guideCounter == 3)) {
                                 // MOVED TO LEFT
 								moving = true;
 								movingLeft = true;

@@ -19,7 +19,7 @@ public class Upgrades : MonoBehaviour {
 		upg[1]=5;upg[2]=15;upg[3]=30;upg[4]=80;upg[5]=175;
 		upg[6]=350;upg[7]=700;upg[8]=1500;
 
-		if(name[0]!='x')
+		if(name[0]!='x'&&!PlayerPrefs.HasKey("Upg"+name[0]))
 		{
 			GameObject.Find(name[0]+"uText").GetComponent<TextMesh>().text="$"+upg[int.Parse(name[0].ToString())];
 		}
