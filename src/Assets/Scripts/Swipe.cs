@@ -25,6 +25,7 @@ public class Swipe : MonoBehaviour {
 		
 	}
 	void Update () {
+		bool swipedLeft = false, swipedRight = false;
 		
 		if (Input.touchCount > 0) {
             foreach (Touch touch in Input.touches) {
@@ -54,14 +55,12 @@ public class Swipe : MonoBehaviour {
                         }
                         
                         if(swipeType.x != 0.0f) {
-                            if(swipeType.x > 0.0f && !moving && Camera.main.transform.position.x == 0.0f && (Guide.guideDone || Guide.guideCounter == 1)) {
+                            if(swipeType.x > 0.0f) {
                                 // MOVED TO RIGHT
-								moving = true;
-								movingRight = true;
-                            } else if(swipeType.x < 0.0f && !moving && Camera.main.transform.position.x == 15.0f && (Guide.guideDone || Guide.guideCounter == 3)) {
+								swipedRight = true;
+                            } else {
                                 // MOVED TO LEFT
-								moving = true;
-								movingLeft = true;
+								swipedLeft = true;
                             }
                         }
                     }
@@ -71,12 +70,12 @@ public class Swipe : MonoBehaviour {
 		
 		}
 			
-		if((Input.GetKeyDown(KeyCode.A) || Input.GetKeyDown(KeyCode.LeftArrow)) && !moving && Camera.main.transform.position.x == 15.0f && (Guide.guideDone || Guide.guideCounter == 3))
+		if((Input.GetKeyDown(KeyCode.A) || Input.GetKeyDown(KeyCode.LeftArrow) || swipedLeft) && !moving && Camera.main.transform.position.x == 15.0f && (Guide.guideDone || Guide.guideCounter == 3))
 		{
 			moving = true;
 			movingLeft = true;
 		}
-		if((Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.RightArrow)) && !moving && Camera.main.transform.position.x == 0.0f && (Guide.guideDone || Guide.guideCounter == 1))
+		if((Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.RightArrow) || swipedRight) && !moving && Camera.main.transform.position.x == 0.0f && (Guide.guideDone || Guide.guideCounter == 1))
 		{
 			moving = true;
 			movingRight = true;
