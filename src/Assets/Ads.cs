@@ -154,6 +154,7 @@ public class Ads : MonoBehaviour {
 
 			if (name == "x_upg_x") {
 				close = true;
+				GameObject.Find("ad" + buyItem).GetComponent<Ads>().open = false;
 				GameObject.Find("Ads_menu").transform.localPosition = new Vector3 (0,0,4);
 			}
 			
@@ -163,6 +164,7 @@ public class Ads : MonoBehaviour {
 					Camera.main.GetComponent<SoundEffects>().SoundYouBuy();
 
 				close = true; 
+				GameObject.Find("ad" + buyItem).GetComponent<Ads>().open = false;
 				GameObject.Find("Ads_menu").transform.localPosition = new Vector3 (0,0,4);
 				BuyItem(buyItem);
                }
@@ -173,6 +175,7 @@ public class Ads : MonoBehaviour {
 		GameObject.Find ("Dialogue_menu2_text").GetComponent<TextMesh>().text=PlayerPrefs.GetString("Dialogue2");
 		GameObject.Find("Ads_menu").transform.localPosition = new Vector3(0,0,6.01f);
 		open = true;
+		foreach (Transform t in dMenu.transform) if (t.name[0] == 'x') t.GetComponent<Ads>().close = false;
 	}
 
 	void BuyItem(int num){

@@ -142,8 +142,8 @@ public class Upgrades : MonoBehaviour {
 				}
 				else if(!SoundEffects.muted){Camera.main.GetComponent<SoundEffects>().SoundError();}
 			}
-			if(name=="x_upg_x"){close=true;GameObject.Find ("Upgrade_menu").transform.localPosition=new Vector3(0f,0f,4f);}
-			if(name=="x_upg_y"){if(!SoundEffects.muted){Camera.main.GetComponent<SoundEffects>().SoundYouBuy();}close=true;GameObject.Find ("Upgrade_menu").transform.localPosition=new Vector3(0f,0f,4f);BuyItem(buyItem);}
+			if(name=="x_upg_x"){close=true;GameObject.Find(buyItem+"u").GetComponent<Upgrades>().open=false;GameObject.Find ("Upgrade_menu").transform.localPosition=new Vector3(0f,0f,4f);}
+			if(name=="x_upg_y"){if(!SoundEffects.muted){Camera.main.GetComponent<SoundEffects>().SoundYouBuy();}close=true;GameObject.Find(buyItem+"u").GetComponent<Upgrades>().open=false;GameObject.Find ("Upgrade_menu").transform.localPosition=new Vector3(0f,0f,4f);BuyItem(buyItem);}
 		}
 	}
 
@@ -152,6 +152,7 @@ public class Upgrades : MonoBehaviour {
 		GameObject.Find("Dialogue_menu_text").GetComponent<TextMesh>().text=PlayerPrefs.GetString("Dialogue1");
 		GameObject.Find ("Upgrade_menu").transform.localPosition=new Vector3(0f,0f,6.01f);
 		open=true;
+		foreach(Transform t in dMenu.transform){if(t.name[0]=='x'){t.GetComponent<Upgrades>().close=false;}}
 	}
 
 	private void BuyItem(int num)
