@@ -211,7 +211,7 @@ public class GUIElements : MonoBehaviour {
 			PlayerPrefs.SetInt ("Stand2-sales", Stand2.sales);
 			PlayerPrefs.SetFloat ("Stand2-pizzaPrice", Stand2.pizzaPrice);
 			PlayerPrefs.SetInt("upgCounter", Stand2.upgCounter);
-			PlayerPrefs.SetInt("upgCounter2", Stand2.upgCounter2);
+			PlayerPrefs.SetInt("upgCounter2", Stand2.adsCounter);
 			PlayerPrefs.SetInt("perfIngsCounter", perfIngsCounter);
 			for (int i=1; i<=8; i++) {
 				if (Ads.ad[i]) PlayerPrefs.SetString("Ads"+i, "yes");

@@ -10,11 +10,11 @@ public class Stand2 : MonoBehaviour {
 	public static float chanceBonus = 0;
 	public static int sales = 0;
 	
+	public static int[] adsAr = new int[10];
 	public static int[] upg = new int[10];
-	public static int[] upg2 = new int[10];
 	
 	public static int upgCounter = 1;
-	public static int upgCounter2 = 1;
+	public static int adsCounter = 1;
 	
 	float originalChance = 65.0f;
 	float chanceLimit = 25.0f;
@@ -24,7 +24,7 @@ public class Stand2 : MonoBehaviour {
 	int salesHelp;
 	
 	bool boughtEverything = false;
-	bool boughtEverything2 = false;
+	bool boughtAllAds = false;
 	
 	public static int[] adsCount = new int[10];
 	
@@ -43,7 +43,7 @@ public class Stand2 : MonoBehaviour {
 			salesHelp = sales;
 			
 			upgCounter = PlayerPrefs.GetInt("upgCounter");
-			upgCounter2 = PlayerPrefs.GetInt("upgCounter2");
+			adsCounter = PlayerPrefs.GetInt("upgCounter2");
 			
 			for(int i = 1; i < upgCounter; i++)
 			{
@@ -68,7 +68,7 @@ public class Stand2 : MonoBehaviour {
 			pizzaPrice = 2.0f;
 			sales = 0;
 			upgCounter = 1;
-			upgCounter2 = 1;
+			adsCounter = 1;
 			PlayerPrefs.SetFloat("Stand2-money", money);
 			PlayerPrefs.SetFloat("Stand2-totalMoney", totalMoney);
 			PlayerPrefs.SetFloat("Stand2-reputation", reputation);
@@ -81,25 +81,25 @@ public class Stand2 : MonoBehaviour {
 			}
 		}
 		
+		adsAr[1] = 5;
+		adsAr[2] = 15;
+		adsAr[3] = 30;
+		adsAr[4] = 75;
+		adsAr[5] = 175;
+		adsAr[6] = 350;
+		adsAr[7] = 600;
+		adsAr[8] = 1000;
+		adsAr[9] = 100000;
+		
 		upg[1] = 5;
 		upg[2] = 15;
 		upg[3] = 30;
-		upg[4] = 75;
+		upg[4] = 80;
 		upg[5] = 175;
 		upg[6] = 350;
-		upg[7] = 600;
-		upg[8] = 1000;
+		upg[7] = 700;
+		upg[8] = 1500;
 		upg[9] = 100000;
-		
-		upg2[1] = 5;
-		upg2[2] = 15;
-		upg2[3] = 30;
-		upg2[4] = 80;
-		upg2[5] = 175;
-		upg2[6] = 350;
-		upg2[7] = 700;
-		upg2[8] = 1500;
-		upg2[9] = 100000;
 		
 		if(PlayerPrefs.HasKey("Saved"))
 		{
@@ -123,7 +123,7 @@ public class Stand2 : MonoBehaviour {
 			pizzaPrice += 0.5f;
 		}
 		
-		if(money > upg2[upgCounter]*(1.5f - (upgCounter-1)*0.05f) && !boughtEverything)
+		if(money > upg[upgCounter]*(1.5f - (upgCounter-1)*0.05f) && !boughtEverything)
 		{
 			BuyItem(upgCounter, 0);
 			upgCounter++;
@@ -134,14 +134,14 @@ public class Stand2 : MonoBehaviour {
 			}
 		}
 		
-		if(money > upg[upgCounter2]*(1.5f - (upgCounter2-1)*0.05f) && !boughtEverything2)
+		if(money > adsAr[adsCounter]*(1.5f - (adsCounter-1)*0.05f) && !boughtAllAds)
 		{
-			BuyItem2(upgCounter2);
-			upgCounter2++;
-			if(upgCounter2 == 9)
+			BuyAd(adsCounter);
+			adsCounter++;
+			if(adsCounter == 9)
 			{
-				boughtEverything2 = true;
-				upgCounter2 = 0;
+				boughtAllAds = true;
+				adsCounter = 0;
 			}
 		}
 		
@@ -201,7 +201,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += 0.4f;
 			}
@@ -219,7 +219,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -237,7 +237,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -255,7 +255,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -272,7 +272,7 @@ public class Stand2 : MonoBehaviour {
 			}
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -292,7 +292,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -310,7 +310,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -331,7 +331,7 @@ public class Stand2 : MonoBehaviour {
 			
 			if(mode == 0)
 			{
-				money -= upg2[num];
+				money -= upg[num];
 				chanceBonus += num*2;
 				pizzaPrice += num*0.4f;
 			}
@@ -339,61 +339,61 @@ public class Stand2 : MonoBehaviour {
 		
 	}
 	
-	void BuyItem2(int num)
+	void BuyAd(int num)
 	{
 		if(num == 1)
 		{
 			PeopleGenerator2.numOfCustomers += 1;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 2)
 		{
 			PeopleGenerator2.numOfCustomers += 2;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 3)
 		{
 			PeopleGenerator2.numOfCustomers += 3;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 4)
 		{
 			PeopleGenerator2.numOfCustomers += 4;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 5)
 		{
 			PeopleGenerator2.numOfCustomers += 5;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 6)
 		{
 			PeopleGenerator2.numOfCustomers += 6;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 7)
 		{
 			PeopleGenerator2.numOfCustomers += 7;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
 		if(num == 8)
 		{
 			PeopleGenerator2.numOfCustomers += 8;
-			money -= upg[num];
+			money -= adsAr[num];
 			adsCount[num-1] = 6;
 		}
 		
