@@ -48,8 +48,8 @@ public class Stand : MonoBehaviour {
 	
 	public TextMesh hud1, hud2, hud3, hud4;
 	
-	public static bool hidePink;
-	public static bool hideGreen;
+	public static bool hideEnemyStand;
+	public static bool hideHeroStand;
 
 	void Start()
 	{
@@ -173,15 +173,15 @@ public class Stand : MonoBehaviour {
 	
 	void Update(){
 		
-		if(hidePink)
+		if(hideEnemyStand)
 		{
-			hidePink = false;
+			hideEnemyStand = false;
 			enemyStand.GetComponent<Renderer>().enabled = false;
 		}
 		
-		if(hideGreen)
+		if(hideHeroStand)
 		{
-			hideGreen = false;
+			hideHeroStand = false;
 			heroStand.GetComponent<Renderer>().enabled = false;
 		}
 		

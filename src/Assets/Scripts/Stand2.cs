@@ -277,7 +277,7 @@ public class Stand2 : MonoBehaviour {
 				pizzaPrice += num*0.4f;
 			}
 			
-			Stand.hidePink = true;
+			Stand.hideEnemyStand = true;
 		}
 		
 		if(num == 6)

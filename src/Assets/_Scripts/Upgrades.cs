@@ -226,7 +226,7 @@ public class Upgrades : MonoBehaviour {
 			GameObject.Find(num+"b").GetComponent<Renderer>().enabled=true;
 			if(!PlayerPrefs.HasKey("Upg"+num)){Stand.money-=upg[num];}
 			GameObject.Find(num+"uText").GetComponent<TextMesh>().text="bought";
-			Stand.chanceBonus+=num*2;Stand.hideGreen=true;up5=true;
+			Stand.chanceBonus+=num*2;Stand.hideHeroStand=true;up5=true;
 		}
 		if(num==6)
 		{
